@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -29,4 +31,69 @@ static class Play
     public static string Scene { get { return SceneManager.GetActiveScene().name; } }
 
     public static GameObject Find(string name) { return GameObject.Find(name); }
+
+    /// <summary>The enemies in the scene, found by their tag.</summary>
+    public static List<AttackButtons> Enemies()
+    {
+        List<GameObject> found = new List<GameObject>();
+        for (GameObject go = GameObject.FindWithTag("Enemy"); go != null; go = GameObject.FindWithTag("Enemy"))
+        {
+            found.Add(go);
+            go.tag = "Counted";
+        }
+        List<AttackButtons> enemies = new List<AttackButtons>();
+        foreach (GameObject go in found)
+        {
+            go.tag = "Enemy";
+            enemies.Add(go.GetComponent<AttackButtons>());
+        }
+        return enemies;
+    }
+
+    /// <summary>The enemy whose lane (0 sky, 1 ground, 2 underground) and side match, still alive.</summary>
+    public static AttackButtons Enemy(int lane, bool left)
+    {
+        foreach (AttackButtons enemy in Enemies())
+            if (Lane(enemy) == lane && enemy.transform.position.x < 0 == left && NextKey(enemy) != null) return enemy;
+        return null;
+    }
+
+    public static int Lane(AttackButtons enemy)
+    {
+        float y = enemy.transform.position.y;
+        return y > 6 ? 0 : y < -6 ? 2 : 1;
+    }
+
+    /// <summary>The key that the enemy's next prompt asks for: B, X or Y.</summary>
+    public static string NextKey(AttackButtons enemy)
+    {
+        int next = enemy.checkDamagedNumber;
+        if (next >= enemy.btn.Length || enemy.btn[next] == null) return null;
+        return enemy.btn[next].name.Substring(0, 1).ToLowerInvariant();
+    }
+
+    /// <summary>Turns to the enemy's lane and side, as a player does, and presses its prompts.</summary>
+    public static void Beat(AttackButtons enemy)
+    {
+        int lane = Lane(enemy);
+        bool left = enemy.transform.position.x < 0;
+        for (int tries = 0; tries < 600 && NextKey(enemy) != null; tries++)
+        {
+            if (PlayerController.planeType != lane) Do(PlayerController.planeType > lane ? "up" : "down");
+            else if (Character.faceLeft != left) Do(left ? "left" : "right");
+            else Do(NextKey(enemy));
+        }
+    }
+
+    /// <summary>Beats whatever enemy comes, until done() holds or the seconds run out.</summary>
+    public static void Fight(Func<bool> done, float seconds)
+    {
+        for (int frame = 0; frame < seconds * 60 && !done(); frame++)
+        {
+            List<AttackButtons> enemies = Enemies();
+            AttackButtons target = enemies.Find(e => NextKey(e) != null);
+            if (target != null) Beat(target);
+            else Do("wait 0.02");
+        }
+    }
 }
