@@ -17,6 +17,7 @@ public static class Scenes
         Engine.AddScene("TutorialLevel1", Tutorial);
         Engine.AddScene("TutorialLevel2", Tutorial);
         Engine.AddScene("TutorialLevel3", Tutorial);
+        Engine.AddScene("BossLevel", () => Level(true));
     }
 
     static GameObject Obj(string name, GameObject parent = null, float x = 0, float y = 0)
@@ -89,7 +90,7 @@ public static class Scenes
     /// A level scene: camera, board, lanes, spell effects, HUD, pause overlay, countdown and
     /// shield, with the prefabs that GameManager and the player spawn.
     /// </summary>
-    static GameManager Level()
+    static GameManager Level(bool boss = false)
     {
         GameObject cam = Obj("Main Camera");
         cam.tag = "MainCamera";
@@ -110,7 +111,7 @@ public static class Scenes
         TextMesh timer = Prefab("Timer", typeof(TextMesh)).GetComponent<TextMesh>();
         GameObject Enemy(string name, params Type[] kind)
         {
-            GameObject enemy = Box(Prefab(name, typeof(SpriteRenderer), typeof(Animator), typeof(AudioSource), typeof(AttackButtons)), 1, 1);
+            GameObject enemy = Box(Prefab(name, typeof(SpriteRenderer), typeof(AudioSource), typeof(AttackButtons)), 1, 1);
             enemy.tag = "Enemy";
             AttackButtons buttons = enemy.GetComponent<AttackButtons>();
             buttons.btns = prompts;
@@ -120,17 +121,17 @@ public static class Scenes
                 if (enemy.AddComponent(type) is GroundAttack attack) attack.prefab_timer = timer;
             return enemy;
         }
-        manager.enemyPrefab = new[] { Enemy("Enemy", typeof(Enemy), typeof(GroundAttack)).GetComponent<Enemy>() };
+        manager.enemyPrefab = new[] { Enemy("Enemy", typeof(Animator), typeof(Enemy), typeof(GroundAttack)).GetComponent<Enemy>() };
         manager.f_enemyPrefab = new[]
         {
-            Enemy("f_enemies", typeof(FlyingEnemy), typeof(SkyUGAttack)).GetComponent<FlyingEnemy>(),
-            Enemy("worm", typeof(FlyingEnemy), typeof(SkyUGAttack)).GetComponent<FlyingEnemy>(),
+            Enemy("f_enemies", typeof(Animator), typeof(FlyingEnemy), typeof(SkyUGAttack)).GetComponent<FlyingEnemy>(),
+            Enemy("worm", typeof(Animator), typeof(FlyingEnemy), typeof(SkyUGAttack)).GetComponent<FlyingEnemy>(),
         };
-        manager.t_enemyPrefab = new[] { Enemy("TutorialE", typeof(TutorialEnemies), typeof(GroundAttack)).GetComponent<TutorialEnemies>() };
+        manager.t_enemyPrefab = new[] { Enemy("TutorialE", typeof(Animator), typeof(TutorialEnemies), typeof(GroundAttack)).GetComponent<TutorialEnemies>() };
         manager.ft_enemyPrefab = new[]
         {
-            Enemy("TutorialFly", typeof(TutorialFly), typeof(SkyUGAttack)).GetComponent<TutorialFly>(),
-            Enemy("TutorialUG", typeof(TutorialFly), typeof(SkyUGAttack)).GetComponent<TutorialFly>(),
+            Enemy("TutorialFly", typeof(Animator), typeof(TutorialFly), typeof(SkyUGAttack)).GetComponent<TutorialFly>(),
+            Enemy("TutorialUG", typeof(Animator), typeof(TutorialFly), typeof(SkyUGAttack)).GetComponent<TutorialFly>(),
         };
         manager.atkbtns = new AttackButtons[0];
 
@@ -214,6 +215,19 @@ public static class Scenes
         shield.areaTarget = Ability.AreaTarget.Player;
         shield.game_manager = manager;
         shieldButton.AddComponent<Button>().onClick.AddListener(shield.Activate);
+        if (boss)
+        {
+            // The boss's egg has no Animator; each spawn position lies in the hit range of one
+            // lane side: ground right and left, sky right and left, underground right and left.
+            BossManager bird = Obj("BossManager").AddComponent<BossManager>();
+            bird.egg = Enemy("BossAura");
+            bird.birdHead = Prefab("birdHead", typeof(SpriteRenderer));
+            bird.ashPortal = Prefab("ashPortal", typeof(SpriteRenderer));
+            bird.spawnPos = new GameObject[6];
+            for (int i = 0; i < 6; i++)
+                bird.spawnPos[i] = Obj("spawnPos" + i, null, i % 2 == 0 ? 6 : -6, new[] { -0.03f, 12.47f, -12.53f }[i / 2]);
+            Obj("Boss").AddComponent<BossController>();
+        }
         return manager;
     }
 
@@ -225,6 +239,7 @@ public static class Scenes
         tutorial.panel = Obj("HelpPanel");
         tutorial.help = Label("Help", tutorial.panel);
         tutorial.upArrow = Obj("UpArrow");
+        tutorial.upArrow.SetActive(false);
         tutorial.downArrow = Obj("DownArrow");
         tutorial.dPadUp = Obj("dPadUp", tutorial.panel);
         tutorial.dPadLeft = Obj("dPadLeft", tutorial.panel);

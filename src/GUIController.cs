@@ -60,9 +60,8 @@ public class GUIController : MonoBehaviour {
 
     void TextCheck()
     {
-        // Comparing against two different values with || always holds, so this block runs in every
-        // level.
-        if (GameManager.instance.currLevel != GameManager.Levels.Level2|| GameManager.instance.currLevel != GameManager.Levels.Level3)
+        // Souls are counted in every level but the Level2 and Level3 tutorials.
+        if (GameManager.instance.currLevel != GameManager.Levels.Level2 && GameManager.instance.currLevel != GameManager.Levels.Level3)
         {
             if (PlayerSpell.soulIncrease == true)
             {

@@ -151,8 +151,15 @@ public class GameManager : MonoBehaviour
 
         removeText = false;
         finalPart = false;
-        // currLevel is not serialized, so at this point it still holds its field default of Level1
-        // unless something set it earlier.
+        // currLevel is not serialized, so it is taken here from the loaded scene's name; any other
+        // scene plays Level1.
+        switch (SceneManager.GetActiveScene().name)
+        {
+            case "TutorialLevel1": currLevel = Levels.Level2; break;
+            case "TutorialLevel2": currLevel = Levels.Level3; break;
+            case "TutorialLevel3": currLevel = Levels.Level4; break;
+            case "BossLevel": currLevel = Levels.Level5; break;
+        }
         player = Instantiate(playerPrefab, Vector3.zero, Quaternion.identity);
 
         //bottom line and top line crystals, will make changes if need more later
@@ -620,6 +627,7 @@ public class GameManager : MonoBehaviour
                         // Level 2 counts its first dummy only in tutorialEnemy; enemiesSpawned is
                         // left unchanged.
                         totaleSpawned = 10;                        
+                        tutorialEnemy *= 0;
 
                         //tutorial dummy
                         t_enemies.Add(Instantiate(t_enemyPrefab[TUTORIAL_DUMMY], GridController.grids[2, 1].transform.position, Quaternion.identity));

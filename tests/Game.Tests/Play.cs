@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
@@ -12,8 +13,20 @@ static class Play
 {
     static StringWriter screen;
 
+    /// <summary>The scripts' static fields as a new process has them, put back before each start.</summary>
+    static readonly List<(FieldInfo field, object value)> fresh = new List<(FieldInfo, object)>();
+
+    static Play()
+    {
+        foreach (Type type in typeof(GameManager).Assembly.GetTypes())
+            foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+                if (!field.IsLiteral && !field.IsInitOnly) fresh.Add((field, field.GetValue(null)));
+    }
+
     public static void Start(string scene)
     {
+        foreach ((FieldInfo field, object value) in fresh) field.SetValue(null, value);
+        Time.timeScale = 1;
         Scenes.Register();
         screen = new StringWriter();
         Engine.Screen = screen;
@@ -31,6 +44,13 @@ static class Play
     public static string Scene { get { return SceneManager.GetActiveScene().name; } }
 
     public static GameObject Find(string name) { return GameObject.Find(name); }
+
+    /// <summary>How many times a line holding the text was written since the given one.</summary>
+    public static int Count(string text, string since = "")
+    {
+        string rest = since.Length == 0 ? Screen : Screen.Substring(Screen.LastIndexOf(since) + since.Length);
+        return rest.Split(text).Length - 1;
+    }
 
     /// <summary>The enemies in the scene, found by their tag.</summary>
     public static List<AttackButtons> Enemies()
@@ -85,13 +105,13 @@ static class Play
         }
     }
 
-    /// <summary>Beats whatever enemy comes, until done() holds or the seconds run out.</summary>
+    /// <summary>Beats whatever enemy comes, the boss's egg first, until done() holds or the seconds run out.</summary>
     public static void Fight(Func<bool> done, float seconds)
     {
         for (int frame = 0; frame < seconds * 60 && !done(); frame++)
         {
             List<AttackButtons> enemies = Enemies();
-            AttackButtons target = enemies.Find(e => NextKey(e) != null);
+            AttackButtons target = enemies.Find(e => e.name == "BossAura(Clone)" && NextKey(e) != null) ?? enemies.Find(e => NextKey(e) != null);
             if (target != null) Beat(target);
             else Do("wait 0.02");
         }
