@@ -14,9 +14,9 @@ public static class Scenes
         Engine.AddScene("Mirerel", Splash);
         Engine.AddScene("MainMenu", MainMenu);
         Engine.AddScene("Gridlock", () => Level());
-        Engine.AddScene("TutorialLevel1", Tutorial);
-        Engine.AddScene("TutorialLevel2", Tutorial);
-        Engine.AddScene("TutorialLevel3", Tutorial);
+        Engine.AddScene("TutorialLevel1", () => Tutorial(2));
+        Engine.AddScene("TutorialLevel2", () => Tutorial(4));
+        Engine.AddScene("TutorialLevel3", () => Tutorial(6));
         Engine.AddScene("BossLevel", () => Level(true));
     }
 
@@ -231,10 +231,14 @@ public static class Scenes
         return manager;
     }
 
-    /// <summary>A level scene with the tutorial's hint panel, arrows, d-pad and button icons.</summary>
-    static void Tutorial()
+    /// <summary>
+    /// A level scene with the tutorial's hint panel, arrows, d-pad and button icons, holding only the
+    /// crystals the tutorial places.
+    /// </summary>
+    static void Tutorial(int crystals)
     {
-        Level();
+        GameManager manager = Level();
+        manager.crystalPrefab = manager.crystalPrefab[..crystals];
         TutorialManager tutorial = Obj("TutorialManager").AddComponent<TutorialManager>();
         tutorial.panel = Obj("HelpPanel");
         tutorial.help = Label("Help", tutorial.panel);

@@ -106,7 +106,10 @@ public class AttackButtons : MonoBehaviour
             {
                 checkDamagedNumber = 2;
                 btn[checkDamagedNumber - 2].GetComponent<Animator>().SetBool("isPressed", true);
-                btn[checkDamagedNumber - 1].GetComponent<Animator>().SetBool("isPressed", true);
+                if (btnLength > 1)
+                {
+                    btn[checkDamagedNumber - 1].GetComponent<Animator>().SetBool("isPressed", true);
+                }
                 PlayerSpell.isExplode = false;
             }
             // && binds tighter than ||, so each side pairs a key with the expected prompt. "b" is
@@ -438,11 +441,14 @@ public class AttackButtons : MonoBehaviour
                     BossManager.instance.SpawnEgg();
                 }
             }
-            // Shared static flags tell other systems that a kill happened, including soul gain and
-            // stopping enemy attacks.
+            // Shared static flags tell other systems that a kill happened, including soul gain; a
+            // ground enemy's own attack is stopped.
             destroyed = true;
             PlayerSpell.soulIncrease = true;
-            Enemy.isAttack = false;
+            if (GetComponent<Enemy>() != null)
+            {
+                GetComponent<Enemy>().isAttack = false;
+            }
             // The boss aura is excluded from both animator calls, so only regular enemies get
             // these parameters set.
             if (this.gameObject.name != "BossAura(Clone)")

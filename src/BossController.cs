@@ -11,6 +11,7 @@ public class BossController : MonoBehaviour
     private Animator bossAnim;
     private float time;
     private float attackRepeat;
+    private IEnumerator minus;
     public static bool isAttacking;
     PlayerController player;
 
@@ -57,13 +58,17 @@ public class BossController : MonoBehaviour
     {
         if (isAttacking)
         {
-            // Runs on every frame while isAttacking is true, and each call starts another Minus
-            // coroutine.
-            StartCoroutine(Minus());
+            // One Minus coroutine drains each attack cycle: it starts on the cycle's first frame
+            // and is stopped when the cycle ends.
+            if (minus == null)
+            {
+                StartCoroutine(minus = Minus());
+            }
             time += Time.deltaTime;
             if (time >= attackRepeat)
             {
-                StopCoroutine(Minus());
+                StopCoroutine(minus);
+                minus = null;
                 isAttacking = false;
             }
         }

@@ -97,7 +97,8 @@ public class BossManager : MonoBehaviour {
 			resetSwarm = true;
 			eggSpawned++;
 		}
-		if (GameManager.enemiesLeft == -20){
+		// Not before the swarm has come: enemiesLeft may already be -20 at the handover.
+		if (GameManager.enemiesLeft == -20 && resetSwarm == false){
 			BossManager.stopSpawning = true;
 			GameManager.isType = new Vector3 (0, 99, 99);	
 		}
@@ -122,9 +123,9 @@ public class BossManager : MonoBehaviour {
 		if (GameManager.enemiesLeft == -40){
 			stage = 6;
 		}
-		// No increment here, so once eggSpawned is 17 the destroys repeat every frame with
+		// No increment here, so once eggSpawned is 16 the destroys repeat every frame with
 		// already-destroyed references.
-		if (eggSpawned == 17){
+		if (eggSpawned == 16){
 			stage = 7;
 			Destroy (birdie);
 			Destroy (birdEgg);
@@ -199,7 +200,7 @@ public class BossManager : MonoBehaviour {
 			portalAsh = Instantiate (ashPortal, birdEgg.transform.position, Quaternion.identity);
 			eggSpawned++;
 		}
-		// Allows the count to reach 16, but CheckStage waits for 17 to move to stage 7.
+		// Allows the count to reach 16, where CheckStage moves to stage 7.
 		if (stage == 6 && eggSpawned < 16 && GameManager.isType == new Vector3 (99, 99, 99)){
 			Destroy (birdie);
 			Destroy (birdEgg);

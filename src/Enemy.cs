@@ -36,10 +36,9 @@ public class Enemy : Character {
 
 
     /// <summary>
-    /// Static: shared by every ground enemy, so the last Enemy to run Update in a frame decides its
-    /// value.
+    /// Each enemy's own: its GroundAttack reads it.
     /// </summary>
-    public static bool isAttack = false;
+    public bool isAttack = false;
 
 	AttackButtons atkbut;
 
@@ -50,8 +49,7 @@ public class Enemy : Character {
         CanMove = false;
 
         speed = Random.Range(0.4f, 0.7f);
-        // Time.deltaTime is captured once at Start, so step size follows the first frame's timing,
-        // not the current frame rate.
+        // Update takes the step anew each frame, so it follows the current frame's timing.
         move = speed * Time.deltaTime;
 
         //flipping just like in player
@@ -76,6 +74,7 @@ public class Enemy : Character {
 	// Update is called once per frame
 	void Update () {
         if (PlayerController.isPaused == false && moveNow == true) {
+            move = speed * Time.deltaTime;
             isAttack = false;
             Vector3 fp = GameManager.instance.crystal1.transform.position;
             Vector3 secondPos = GameManager.instance.crystal2.transform.position;
@@ -132,6 +131,7 @@ public class Enemy : Character {
 
 		else if (col.name == "middle") {
 			moveNow = false;
+			isAttack = false;
 			animator.enabled = false;
 			if (leftOrRight == false) {
 				transform.position -= new Vector3 (0.2f, 0, 0);

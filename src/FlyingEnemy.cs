@@ -17,7 +17,7 @@ public class FlyingEnemy : Character {
     bool skyOrUG = false;
     Animator animator;
 
-    public static bool isAttack = false;
+    public bool isAttack = false;
 
 	AttackButtons atkbut;
 
@@ -46,8 +46,8 @@ public class FlyingEnemy : Character {
 
     private void Movement() {
         if (PlayerController.isPaused == false && moveNow == true) {
-            // isAttack is static and cleared each frame before the lane checks, so the last
-            // FlyingEnemy to update in a frame decides the result.
+            move = speed * Time.deltaTime;
+            // This enemy's isAttack is cleared each frame before the lane checks.
             isAttack = false;
 
             // crystal3 and crystal4 are the sky targets; crystal5 and crystal6 are the underground
@@ -163,6 +163,7 @@ public class FlyingEnemy : Character {
         else if ((col.name == "top" && transform.position.y >= 12f) || (col.name == "bottom" && transform.position.y <= -12f))
         {
             moveNow = false;
+            isAttack = false;
             animator.enabled = false;
             // Nudges 0.2 back toward the entry side, as in Enemy.
             if (leftOrRight == false)

@@ -72,9 +72,9 @@ public class GUIController : MonoBehaviour {
                 }
                 PlayerSpell.soulIncrease = false;
             }
-            // && binds tighter than ||: space clears the soul text at any count, the joystick
-            // button only above 1.
-            if (Input.GetKeyDown("space") || Input.GetKeyDown("joystick button 0") && PlayerSpell.soulCount > 1)
+            // A cast, space or the joystick button with more than 1 soul and the game not paused,
+            // clears the soul text.
+            if ((Input.GetKeyDown("space") || Input.GetKeyDown("joystick button 0")) && PlayerSpell.soulCount > 1 && !PlayerController.isPaused)
             {
                 if (souls != null)
                 {

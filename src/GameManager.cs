@@ -208,11 +208,10 @@ public class GameManager : MonoBehaviour
         // Inspector, not the per-level total set later.
         enemiesLeft = totaleSpawned;
 
-        // Each pass overwrites maxHP, so only the last prefab counts. With 6 prefabs, maxHP =
-        // crystalHP of prefab 5 times 5.
+        // maxHP is the sum of the crystals' HP. With 6 prefabs of 25, maxHP = 150.
         for (int i = 0; i < crystalPrefab.Length; i++)
         {
-            maxHP = crystalPrefab[i].crystalHP* i;
+            maxHP += crystalPrefab[i].crystalHP;
         }
     }
     
@@ -417,8 +416,8 @@ public class GameManager : MonoBehaviour
             ft_enemies.Add(Instantiate(ft_enemyPrefab[TUTORIAL_FLY], GridController.grids[2, 0].transform.position, Quaternion.identity));
             t_enemies.Add(Instantiate(t_enemyPrefab[TUTORIAL_DUMMY], GridController.grids[2, 1].transform.position, Quaternion.identity));
             t_enemies.Add(Instantiate(t_enemyPrefab[TUTORIAL_DUMMY], GridController.grids[0, 1].transform.position, Quaternion.identity));
-            tutorialEnemy += 4;
-            enemiesSpawned += 4;
+            tutorialEnemy += 3;
+            enemiesSpawned += 3;
 
         }
         if (isType == new Vector3(TUTORIAL_FLY, 10, 0))
@@ -426,8 +425,8 @@ public class GameManager : MonoBehaviour
             ft_enemies.Add(Instantiate(ft_enemyPrefab[TUTORIAL_FLY], GridController.grids[0, 0].transform.position, Quaternion.identity));
             t_enemies.Add(Instantiate(t_enemyPrefab[TUTORIAL_DUMMY], GridController.grids[2, 1].transform.position, Quaternion.identity));
             t_enemies.Add(Instantiate(t_enemyPrefab[TUTORIAL_DUMMY], GridController.grids[0, 1].transform.position, Quaternion.identity));
-            tutorialEnemy += 4;
-            enemiesSpawned += 4;
+            tutorialEnemy += 3;
+            enemiesSpawned += 3;
         }
         //level 1
         if (currLevel == Levels.Level1)
@@ -436,9 +435,8 @@ public class GameManager : MonoBehaviour
             if (isType == new Vector3(GROUND_SPIDER, 0, 1))
             {
                 enemies.Add(Instantiate(enemyPrefab[GROUND_SPIDER], GridController.grids[0, 1].transform.position, Quaternion.identity));
-                // This holds the first spider in the list, not necessarily the one just spawned.
-                // After the Level 1 opening wave, that first entry is the left spider.
-                ground_left = enemies[0];
+                // This holds the spider just spawned, the last in the list.
+                ground_left = enemies[enemies.Count - 1];
                 enemiesSpawned += 1;
             }
             if (isType == new Vector3(GROUND_SPIDER, 2, 1))
@@ -525,7 +523,7 @@ public class GameManager : MonoBehaviour
             if (isType == new Vector3(GROUND_SPIDER, 0, 1))
             {
                 enemies.Add(Instantiate(enemyPrefab[GROUND_SPIDER], GridController.grids[0, 1].transform.position, Quaternion.identity));
-                ground_left = enemies[0];
+                ground_left = enemies[enemies.Count - 1];
 
                 enemiesSpawned += 1;
             }
@@ -654,9 +652,9 @@ public class GameManager : MonoBehaviour
                         totaleSpawned = 25;
                         t_enemies.Add(Instantiate(t_enemyPrefab[TUTORIAL_DUMMY], GridController.grids[2, 1].transform.position, Quaternion.identity));
                         t_enemies.Add(Instantiate(t_enemyPrefab[TUTORIAL_DUMMY], GridController.grids[0, 1].transform.position, Quaternion.identity));
-                        // Level 3 sets enemiesLeft to -1 and Level 4 and 5 set it to 0. Code
-                        // elsewhere reading this static sees these values, not the Start value.
-                        enemiesLeft = -1;
+                        // Levels 3, 4 and 5 set enemiesLeft to 0. Code elsewhere reading this
+                        // static sees these values, not the Start value.
+                        enemiesLeft = 0;
                         enemiesSpawned = 2;
                         tutorialEnemy = 2;
                         break;

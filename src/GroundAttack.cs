@@ -48,8 +48,8 @@ public class GroundAttack : MonoBehaviour {
 	}
 
     /// <summary>
-    /// Takes player HP, not crystal HP; the crystal loses HP when it reads ouch. Clearing
-    /// Enemy.isAttack waits for the next Enemy.Update to set it again.
+    /// Takes player HP, not crystal HP; the crystal loses HP when it reads ouch. Clearing its
+    /// enemy's isAttack waits for the next Enemy.Update to set it again.
     /// </summary>
     public virtual void MinusHealth() {
         ouch = true;
@@ -57,19 +57,20 @@ public class GroundAttack : MonoBehaviour {
         player.HP--;
         source.PlayOneShot (cryFX, vol);
         //restart the counter
-        Enemy.isAttack = false;
+        GetComponent<Enemy>().isAttack = false;
     }
     
     public virtual void Text()
     { 
         tmpTimer.text = "INCOMING!";
-        //if attack is ready
-        if (Enemy.isAttack == true){
+        //if this enemy's attack is ready; a tutorial dummy has no Enemy and never attacks
+        Enemy enemy = GetComponent<Enemy>();
+        if (enemy != null && enemy.isAttack == true){
             //if shield is up, just remove it.
             if (AbilityShield.isShieldUp == true){
-                // The shield blocks the whole attack this frame and is used up, so the countdown
-                // does not run.
+                // The shield is used up and blocks the pending hit: a second more on the countdown.
                 AbilityShield.isShieldUp = false;
+                timer += 1.0f;
             } 
 
             else {

@@ -33,7 +33,7 @@ public class PlayerAnimation : MonoBehaviour
             // The down animation plays only in the bottom lane, where pressing down does not hop.
             if (moveY < 0 && (int)PlayerController.planeType == 2) {
                 animator.SetBool("GoingDown", true);
-            } else if (Input.GetKeyDown("joystick button 2") || Input.GetKeyDown("joystick button 3") || Input.GetKeyDown("joystick button 0") || Input.GetKeyDown("x") || Input.GetKeyDown("y") || Input.GetKeyDown("b")) {
+            } else if (Input.GetKeyDown("joystick button 2") || Input.GetKeyDown("joystick button 3") || Input.GetKeyDown("joystick button 1") || Input.GetKeyDown("x") || Input.GetKeyDown("y") || Input.GetKeyDown("b")) {
                 animator.SetBool("Attacking", true);
                 switch ((int)PlayerController.planeType) {
                     case 0:

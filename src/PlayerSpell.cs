@@ -187,8 +187,6 @@ public class PlayerSpell : MonoBehaviour
     {
         newSize.x = 12;
         spellActivated = true;
-        Enemy.isAttack = false;
-        FlyingEnemy.isAttack = false;
         GroundAttack.ouch = false;
         GroundAttack.ouch = false;
         // Only the player's own lane is frozen, picked by row: 0 top, 1 middle, 2 bottom.
@@ -221,8 +219,6 @@ public class PlayerSpell : MonoBehaviour
     {
         newSize.x = 12;
         spellActivated = true;
-        Enemy.isAttack = false;
-        FlyingEnemy.isAttack = false;
         GroundAttack.ouch = false;
         GroundAttack.ouch = false;
         // yBox stays in 0 to 2 through Movement, so the default branch is not hit in play.
@@ -263,8 +259,6 @@ public class PlayerSpell : MonoBehaviour
         // Widens all three lane colliders at once and tints them red.
         newSize.x = 12;
         spellActivated = true;
-        Enemy.isAttack = false;
-        FlyingEnemy.isAttack = false;
         GroundAttack.ouch = false;
         GroundAttack.ouch = false;
         topBox.size = newSize;
@@ -283,7 +277,7 @@ public class PlayerSpell : MonoBehaviour
     {
         Instantiate(explode, transform.position, Quaternion.identity);
         Instantiate(explode1, transform.position, Quaternion.identity);
-        // Nothing in this class clears isExplode; resetSpell clears only the text and animation.
+        // Nothing in this class clears isExplode; resetSpell clears only the text, animation and timer.
         isExplode = true;
         resetSpell = true;
     }
@@ -336,6 +330,7 @@ public class PlayerSpell : MonoBehaviour
                 spellTxt.text = string.Empty;
                 spellTxtAnim.SetInteger("whichSpell", 0);
                 spellFXAnim.SetInteger("whichSpell", 0);
+                spellTime = 0f;
                 resetSpell = false;
             }
         }
@@ -344,6 +339,12 @@ public class PlayerSpell : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
+        // Nothing is cast while the game is paused: space and joystick button 0 then work the pause
+        // menu.
+        if (PlayerController.isPaused)
+        {
+            return;
+        }
         // ReturnTime runs before a new cast, so a fresh cast is set up after this frame's timers
         // have advanced.
         ReturnTime();

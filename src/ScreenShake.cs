@@ -22,9 +22,11 @@ public class ScreenShake : MonoBehaviour
     {
         if(checkDone == false) {
             if (shake > 0) {
-                // Rebuilt every frame from the current position, so each random offset adds to the
-                // last one.
-                zOffset = new Vector3(transform.position.x, transform.position.y, -10); //does not change z after the values have been modified
+                // Taken on the shake's first frame, so each random offset is around where it started.
+                if (shake == shakeLength)
+                {
+                    zOffset = new Vector3(transform.position.x, transform.position.y, -10); //does not change z after the values have been modified
+                }
                 transform.localPosition = Random.insideUnitSphere * shakeAmount;
                 transform.localPosition += zOffset;
                 // Lasts about 0.15 seconds when decreaseFactor is 1.

@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Same countdown as GroundAttack but reads FlyingEnemy.isAttack, so sky and underground enemies
-/// share one flag.
+/// Same countdown as GroundAttack but reads the isAttack of its own FlyingEnemy, sky or
+/// underground.
 /// </summary>
 public class SkyUGAttack : GroundAttack {
 
@@ -13,18 +13,20 @@ public class SkyUGAttack : GroundAttack {
         player.HP--;
         source.PlayOneShot(cryFX, vol);
         //restart the counter
-        FlyingEnemy.isAttack = false;
+        GetComponent<FlyingEnemy>().isAttack = false;
     }
 
     //For Text
     public override void Text()
     {
         tmpTimer.text = "INCOMING!";
-        //if attack is ready
-        if (FlyingEnemy.isAttack == true){
-            //if shield is up, just remove it.
+        //if this enemy's attack is ready; a tutorial flyer has no FlyingEnemy and never attacks
+        FlyingEnemy enemy = GetComponent<FlyingEnemy>();
+        if (enemy != null && enemy.isAttack == true){
+            //if shield is up, just remove it; it takes the pending hit, a second more on the counter.
             if (AbilityShield.isShieldUp == true){
                 AbilityShield.isShieldUp = false;
+                timer += 1.0f;
             } 
 
             else {

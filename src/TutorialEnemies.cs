@@ -46,8 +46,7 @@ public class TutorialEnemies : Character
     void Start()
     {
         speed = UnityEngine.Random.Range(.4f, .7f);
-        // Step size is fixed from the first frame's deltaTime, so later frame rate changes do not
-        // rescale movement.
+        // Update takes the step anew each frame, so it follows the current frame's timing.
         move = speed * Time.deltaTime;
         sp = GetComponent<SpriteRenderer>();
         animator = GetComponent<Animator>();
@@ -60,6 +59,7 @@ public class TutorialEnemies : Character
     {
         if (!PlayerController.isPaused && moveNow)
         {
+            move = speed * Time.deltaTime;
             isAttack = false;
             Vector3 movement1 = GameManager.instance.crystal1.transform.position;
             Vector3 movement2 = GameManager.instance.crystal2.transform.position;

@@ -57,6 +57,7 @@ public class TutorialFly : Character
     {
         if (!PlayerController.isPaused && moveNow)
         {
+            move = speed * Time.deltaTime;
             isAttack = false;
             // Crystals 3 and 4 are the sky targets, 5 and 6 the underground ones.
             Vector3 movement1 = GameManager.instance.crystal3.transform.position;

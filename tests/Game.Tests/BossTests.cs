@@ -8,19 +8,30 @@ public class BossTests
     {
         Play.Start("BossLevel");
         Play.Do("wait 0.02");
-        Assert.Contains("HP: 2500", Play.Screen);
+        Assert.Contains("HP: 3000", Play.Screen);
         Play.Do("wait 5.1");
         Assert.Equal(6, Play.Enemies().Count);
-        int drained = GameManager.instance.player.HP;
-        Assert.True(drained < 2500);
+        Assert.Equal(2999, GameManager.instance.player.HP);
         Play.Do("wait 1.7");
-        Assert.Equal(drained, GameManager.instance.player.HP);
+        Assert.Equal(2999, GameManager.instance.player.HP);
         Play.Do("wait 0.5");
-        Assert.True(GameManager.instance.player.HP < drained);
+        Assert.Equal(2998, GameManager.instance.player.HP);
+    }
+
+    /// <summary>Beats the boss's eggs, and nothing else, while the stage lasts.</summary>
+    static void BeatEggs(int stage)
+    {
+        for (int frame = 0; frame < 600 && BossManager.instance.stage == stage; frame++)
+        {
+            GameObject next = Play.Find("BossAura(Clone)");
+            if (next != null && Play.NextKey(next.GetComponent<AttackButtons>()) != null) Play.Beat(next.GetComponent<AttackButtons>());
+            else Play.Do("wait 0.01");
+        }
+        Play.Do("wait 0.1");
     }
 
     [Fact]
-    public void SpawningStopsThenEggsComeThenASwarm()
+    public void SpawningStopsThenEggsComeThenASwarmOnToTheLastStage()
     {
         Play.Start("BossLevel");
         Play.Do("wait 4.9");
@@ -41,13 +52,9 @@ public class BossTests
         Play.Beat(egg);
         Play.Do("wait 0.1");
         Assert.Equal(2, Play.Count("+ BossAura(Clone)"));
-        for (int frame = 0; frame < 600 && BossManager.instance.stage == 2; frame++)
-        {
-            GameObject next = Play.Find("BossAura(Clone)");
-            if (next != null && Play.NextKey(next.GetComponent<AttackButtons>()) != null) Play.Beat(next.GetComponent<AttackButtons>());
-            else Play.Do("wait 0.01");
-        }
-        Play.Do("wait 0.1");
+        // The enemy left from stage 1, beaten among the eggs, brings enemiesLeft to -20 by the swarm.
+        Play.Beat(Play.Enemies().Find(e => e.name != "BossAura(Clone)" && Play.NextKey(e) != null));
+        BeatEggs(2);
         Assert.Equal(5, Play.Count("+ BossAura(Clone)"));
         Assert.Null(Play.Find("BossAura(Clone)"));
         Assert.True(Play.Enemies().Count >= 6);
@@ -56,5 +63,12 @@ public class BossTests
         GameObject[] spots = BossManager.instance.spawnPos;
         Vector3 at = Play.Find("BossAura(Clone)").transform.position;
         Assert.Contains(at, new[] { spots[3].transform.position, spots[4].transform.position, spots[5].transform.position });
+        BeatEggs(4);
+        Play.Fight(() => GameManager.enemiesLeft == -40, 60);
+        Play.Do("wait 0.1");
+        Assert.Equal(6, BossManager.instance.stage);
+        BeatEggs(6);
+        Assert.Equal(7, BossManager.instance.stage);
+        Assert.Null(Play.Find("birdHead(Clone)"));
     }
 }

@@ -30,7 +30,7 @@ public class GridlockTests
         Assert.Equal(new Vector3(-2, 0, -1), Manager.crystal1.transform.position);
         Play.Do("wait 0.2");
         Assert.Equal(new Vector3(2, -12.5f, -1), Manager.crystal6.transform.position);
-        Assert.Contains("HP: 125", Play.Screen);
+        Assert.Contains("HP: 150", Play.Screen);
         Assert.Contains("Plane: Plane: Ground", Play.Screen);
     }
 
@@ -105,7 +105,7 @@ public class GridlockTests
         Play.Do("wait 8");
         Assert.Contains("Timer(Clone): DANGER!", Play.Screen);
         int hp = Manager.player.HP;
-        Assert.True(hp < 125);
+        Assert.True(hp < 150);
         Assert.Contains("HP: " + hp, Play.Screen);
         Assert.True(Manager.crystal1.crystalHP < 25 || Manager.crystal2.crystalHP < 25);
     }
@@ -119,10 +119,11 @@ public class GridlockTests
         Assert.Contains("+ shield(Clone)", Play.Screen);
         for (int frame = 0; frame < 1200 && AbilityShield.isShieldUp; frame++) Play.Do("wait 0.01");
         Assert.False(AbilityShield.isShieldUp);
-        Assert.Equal(125, Manager.player.HP);
         Play.Do("wait 1.1");
         Assert.Contains("- shield(Clone)", Play.Screen);
-        Assert.True(Manager.player.HP < 125);
+        Assert.Equal(150, Manager.player.HP);
+        Play.Do("wait 1");
+        Assert.True(Manager.player.HP < 150);
     }
 
     [Fact]
@@ -148,6 +149,12 @@ public class GridlockTests
         }
         Assert.Equal(2, Play.Enemy(0, true).checkDamagedNumber);
         Assert.Null(Play.Find("explo(Clone)"));
+        // A freeze after the explosion keeps its text a while and its five seconds.
+        PlayerSpell.soulCount = 2;
+        Play.Do("space", "wait 0.5");
+        Assert.Equal(names[0], spell.text);
+        Play.Do("wait 4");
+        Assert.Equal(12, Play.Find("middle").GetComponent<BoxCollider2D>().size.x);
     }
 
     [Fact]
@@ -166,6 +173,22 @@ public class GridlockTests
     }
 
     [Fact]
+    public void FrozenEnemiesStopAttackingWhileTheOtherLanesAttack()
+    {
+        StartLevel();
+        Play.Do("wait 17", "up");
+        PlayerSpell.soulCount = 2;
+        Play.Do("space");
+        foreach (string wait in new[] { "wait 0.1", "wait 1" })
+        {
+            Play.Do(wait);
+            foreach (bool left in new[] { true, false })
+                Assert.Equal("INCOMING!", Play.Enemy(0, left).GetComponent<SkyUGAttack>().tmpTimer.text);
+            Assert.Equal("DANGER!", Play.Enemy(2, true).GetComponent<SkyUGAttack>().tmpTimer.text);
+        }
+    }
+
+    [Fact]
     public void EscapePausesAndTheMenuQuitsToTheMainMenu()
     {
         StartLevel();
@@ -178,7 +201,13 @@ public class GridlockTests
         Play.Do("escape");
         Assert.False(PlayerController.isPaused);
         Assert.Null(Play.Find("PauseMenu"));
-        Play.Do("escape", "click Quit", "click Yes");
+        Play.Beat(Play.Enemy(1, false));
+        Play.Beat(Play.Enemy(1, true));
+        Play.Do("escape", "space");
+        Assert.Equal(2, PlayerSpell.soulCount);
+        Assert.Equal("2", Play.Find("Souls").GetComponent<Text>().text);
+        Assert.Equal("", Play.Find("spellTxt").GetComponent<Text>().text);
+        Play.Do("click Quit", "click Yes");
         Assert.Equal("MainMenu", Play.Scene);
         Assert.Equal(1, Time.timeScale);
     }
@@ -187,8 +216,17 @@ public class GridlockTests
     public void F1TogglesSlowMotion()
     {
         StartLevel();
+        AttackButtons ground = Play.Enemy(1, false), sky = Play.Enemy(0, false);
+        float groundX = ground.transform.position.x, skyX = sky.transform.position.x;
+        Play.Do("wait 1");
+        float groundStep = groundX - ground.transform.position.x, skyStep = skyX - sky.transform.position.x;
         Play.Do("f1");
         Assert.Equal(0.7f, Time.timeScale);
+        groundX = ground.transform.position.x;
+        skyX = sky.transform.position.x;
+        Play.Do("wait 1");
+        Assert.Equal(0.7f * groundStep, groundX - ground.transform.position.x, 3);
+        Assert.Equal(0.7f * skyStep, skyX - sky.transform.position.x, 3);
         Play.Do("f1");
         Assert.Equal(1, Time.timeScale);
     }

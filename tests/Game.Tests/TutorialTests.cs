@@ -55,6 +55,17 @@ public class TutorialTests
     }
 
     [Fact]
+    public void AnExplosionCastInTheMainLevelBeatsTheFirstOneButtonDummy()
+    {
+        Play.Start("Gridlock");
+        Play.Do("wait 1");
+        PlayerSpell.soulCount = 8;
+        Play.Do("space", "escape", "click Quit", "click Yes", "click Start", "wait 5");
+        Assert.False(PlayerSpell.isExplode);
+        Assert.Equal(-1, GameManager.enemiesLeft);
+    }
+
+    [Fact]
     public void TutorialTwoOpensTheSkyAfterFiveTwoButtonDummies()
     {
         Play.Start("TutorialLevel2");
@@ -75,6 +86,10 @@ public class TutorialTests
         Assert.Contains("+ TutorialFly(Clone)", Play.Screen);
         Assert.Equal(0, PlayerSpell.soulCount);
         Assert.DoesNotContain("Souls: 1", Play.Screen);
+        Play.Fight(() => GameManager.enemiesLeft == -25, 60);
+        Play.Do("wait 10");
+        Assert.Equal(25, Play.Count("+ TutorialE(Clone)") + Play.Count("+ TutorialFly(Clone)"));
+        Assert.True(Play.Find("HUD").GetComponent<GUIController>().highCombo.enabled);
     }
 
     [Fact]
