@@ -68,9 +68,8 @@ public class CrystalBehaviour : MonoBehaviour {
         go.transform.position = Vector3.MoveTowards(go.transform.position, transform.position, 2.5f * Time.deltaTime);
         //if it gets hit -1 health
         
-        if (GroundAttack.ouch == true || (GroundAttack.ouch == true)){
+        if (GroundAttack.ouch == true){
             crystalHP--;
-            GroundAttack.ouch = false;
             GroundAttack.ouch = false;
         }
         else{

@@ -188,7 +188,6 @@ public class PlayerSpell : MonoBehaviour
         newSize.x = 12;
         spellActivated = true;
         GroundAttack.ouch = false;
-        GroundAttack.ouch = false;
         // Only the player's own lane is frozen, picked by row: 0 top, 1 middle, 2 bottom.
         switch (gm.player.yBox)
         {
@@ -219,7 +218,6 @@ public class PlayerSpell : MonoBehaviour
     {
         newSize.x = 12;
         spellActivated = true;
-        GroundAttack.ouch = false;
         GroundAttack.ouch = false;
         // yBox stays in 0 to 2 through Movement, so the default branch is not hit in play.
         switch (gm.player.yBox)
@@ -259,7 +257,6 @@ public class PlayerSpell : MonoBehaviour
         // Widens all three lane colliders at once and tints them red.
         newSize.x = 12;
         spellActivated = true;
-        GroundAttack.ouch = false;
         GroundAttack.ouch = false;
         topBox.size = newSize;
         midBox.size = newSize;
