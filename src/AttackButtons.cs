@@ -488,13 +488,12 @@ public class AttackButtons : MonoBehaviour
         }
     }
     /// <summary>
-    /// Sets the sequence length by level (3 for level 0, Level4 and Level5; 1 for Level2; 2 for
+    /// Sets the sequence length by level (3 for Level1, Level4 and Level5; 1 for Level2; 2 for
     /// Level3), then fills btn and btnsTypeArray in step.
     /// </summary>
     void SpawnButtons()
     {
-        // Level 0 is tested by its numeric value rather than by enum name.
-        if ((int)GameManager.instance.currLevel == 0 || GameManager.instance.currLevel == GameManager.Levels.Level4 || GameManager.instance.currLevel == GameManager.Levels.Level5)
+        if (GameManager.instance.currLevel == GameManager.Levels.Level1 || GameManager.instance.currLevel == GameManager.Levels.Level4 || GameManager.instance.currLevel == GameManager.Levels.Level5)
         {
             btnLength = 3;
         }
@@ -513,7 +512,7 @@ public class AttackButtons : MonoBehaviour
             // both the prefab and the expected button, which keeps btns in the red, blue, yellow
             // order the input checks assume.
             btnOptions = Random.Range(0, 3);
-            if ((int)GameManager.instance.currLevel == 0)
+            if (GameManager.instance.currLevel == GameManager.Levels.Level1)
             {
                 // Prompts stack downward one unit apart. For example, with a 2.5 start, prompts 0
                 // to 2 sit 2.5, 1.5 and 0.5 above the enemy.

@@ -17,7 +17,7 @@ public class PlayerAnimation : MonoBehaviour
     {
         float moveY = Input.GetAxis("Vertical");
         // Maps lane to the idle Direction: 0 top, 1 middle, 2 bottom.
-        switch ((int)PlayerController.planeType) {
+        switch (PlayerController.planeType) {
             case 0:
                 animator.SetInteger("Direction", 0);
                 break;
@@ -31,11 +31,11 @@ public class PlayerAnimation : MonoBehaviour
                 break;
         }
             // The down animation plays only in the bottom lane, where pressing down does not hop.
-            if (moveY < 0 && (int)PlayerController.planeType == 2) {
+            if (moveY < 0 && PlayerController.planeType == 2) {
                 animator.SetBool("GoingDown", true);
             } else if (Input.GetKeyDown("joystick button 2") || Input.GetKeyDown("joystick button 3") || Input.GetKeyDown("joystick button 1") || Input.GetKeyDown("x") || Input.GetKeyDown("y") || Input.GetKeyDown("b")) {
                 animator.SetBool("Attacking", true);
-                switch ((int)PlayerController.planeType) {
+                switch (PlayerController.planeType) {
                     case 0:
                         animator.SetInteger("Direction", 3);
                         break;
