@@ -51,7 +51,6 @@ public class GUIController : MonoBehaviour {
     }
 	void Start ()
     {
-        Text text = combo.GetComponent<Text>();
         if (souls != null)
         {
             souls.text = string.Empty + PlayerSpell.soulCount;

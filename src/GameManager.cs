@@ -223,7 +223,6 @@ public class GameManager : MonoBehaviour
     void Update()
     {
         
-        bool flag = true;
         // Crystal speed of 2.5 units per second. At 60 frames per second that is about 0.042 units
         // per frame, so a crystal travels 12.5 units in 5 seconds.
         float temp = 2.5f * Time.deltaTime;
@@ -281,7 +280,7 @@ public class GameManager : MonoBehaviour
 
         SpawnHitBox();
 
-        if (checkToSpawn == flag)
+        if (checkToSpawn == true)
         {
             NewSpawnEnemies();
             checkToSpawn = false;
@@ -625,7 +624,7 @@ public class GameManager : MonoBehaviour
                         // Level 2 counts its first dummy only in tutorialEnemy; enemiesSpawned is
                         // left unchanged.
                         totaleSpawned = 10;                        
-                        tutorialEnemy *= 0;
+                        tutorialEnemy = 0;
 
                         //tutorial dummy
                         t_enemies.Add(Instantiate(t_enemyPrefab[TUTORIAL_DUMMY], GridController.grids[2, 1].transform.position, Quaternion.identity));
@@ -645,7 +644,7 @@ public class GameManager : MonoBehaviour
                 {
                     case 0:
                         //tut dummys
-                        tutorialEnemy *= 0;
+                        tutorialEnemy = 0;
                         canGoUp = false;
                         canGoDown = false;
                         removeText = false;
@@ -671,7 +670,7 @@ public class GameManager : MonoBehaviour
                 switch (currStage)
                 {
                     case 0:
-                        tutorialEnemy *= 0;
+                        tutorialEnemy = 0;
                         canGoUp = true;
                         canGoDown = true;
                         removeText = false;

@@ -50,7 +50,6 @@ public class TutorialManager : MonoBehaviour {
     // Use this for initialization
     void Start ()
     {
-        Text text = help.GetComponent<Text>();
         dPadUp.SetActive(false);
         dPadLeft.SetActive(false);
         dPadRight.SetActive(false);
@@ -178,8 +177,7 @@ public class TutorialManager : MonoBehaviour {
         {
             //hide everything
             panel.SetActive(false);
-            // Multiplying by zero sets the step back to 0.
-            helpNum *= 0;
+            helpNum = 0;
         }
 
         if (GameManager.removeText == false)
