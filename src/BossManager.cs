@@ -68,9 +68,9 @@ public class BossManager : MonoBehaviour {
     /// </summary>
     void KillAll(){
 		//To detect all the empty swarms and remove it.
-		GameObject damn = GameObject.FindWithTag ("Enemy");
-		if (GameManager.enemiesLeft == -44 && damn != null){
-			Destroy (damn);
+		GameObject enemy = GameObject.FindWithTag ("Enemy");
+		if (GameManager.enemiesLeft == -44 && enemy != null){
+			Destroy (enemy);
 		}
 	}
 

@@ -76,12 +76,12 @@ public class Enemy : Character {
         if (PlayerController.isPaused == false && moveNow == true) {
             move = speed * Time.deltaTime;
             isAttack = false;
-            Vector3 fp = GameManager.instance.crystal1.transform.position;
+            Vector3 firstPos = GameManager.instance.crystal1.transform.position;
             Vector3 secondPos = GameManager.instance.crystal2.transform.position;
             if (leftOrRight == false)
             {
                 sp.flipX = true;
-                Vector3 direction = fp - transform.position;
+                Vector3 direction = firstPos - transform.position;
                 transform.Translate(direction.normalized * move);
                 // Stops at x = -2.5 and snaps to the ground row (y = 0).
                 if (transform.position.x >= -2.5)

@@ -52,16 +52,16 @@ public class FlyingEnemy : Character {
 
             // crystal3 and crystal4 are the sky targets; crystal5 and crystal6 are the underground
             // targets.
-            Vector3 _crystal1 = GameManager.instance.crystal3.transform.position;
-            Vector3 _crystal2 = GameManager.instance.crystal4.transform.position;
-            Vector3 _crystal3 = GameManager.instance.crystal5.transform.position;
-            Vector3 _crystal4 = GameManager.instance.crystal6.transform.position;
+            Vector3 skyLeftPos = GameManager.instance.crystal3.transform.position;
+            Vector3 skyRightPos = GameManager.instance.crystal4.transform.position;
+            Vector3 ugLeftPos = GameManager.instance.crystal5.transform.position;
+            Vector3 ugRightPos = GameManager.instance.crystal6.transform.position;
             if (leftOrRight == false)
             {
                 sp.flipX = true;
                 if (skyOrUG == false)
                 {
-                    Vector3 direction = _crystal1 - transform.position;
+                    Vector3 direction = skyLeftPos - transform.position;
                     transform.Translate(direction.normalized * move);
                     // Sky-left stops at x = -2.5 and snaps to y = 12.5.
                     if (transform.position.x >= -2.5)
@@ -77,7 +77,7 @@ public class FlyingEnemy : Character {
                 }
                 if (skyOrUG == true)
                 {
-                    Vector3 direction3 = _crystal3 - transform.position;
+                    Vector3 direction3 = ugLeftPos - transform.position;
                     transform.Translate(direction3.normalized * move);
                     // Underground-left stops at x = -2.5 and snaps to y = -12.5.
                     if (transform.position.x >= -2.5)
@@ -96,7 +96,7 @@ public class FlyingEnemy : Character {
             {
                 if (skyOrUG == false)
                 {
-                    Vector3 direction2 = _crystal2 - transform.position;
+                    Vector3 direction2 = skyRightPos - transform.position;
                     transform.Translate(direction2.normalized * move);
                     // Sky-right stops at x = 2.5, y = 12.5.
                     if (transform.position.x <= 2.5)
@@ -112,7 +112,7 @@ public class FlyingEnemy : Character {
                 }
                 if (skyOrUG == true)
                 {
-                    Vector3 direction4 = _crystal4 - transform.position;
+                    Vector3 direction4 = ugRightPos - transform.position;
                     transform.Translate(direction4.normalized * move);
                     // Underground-right stops at x = 2.5, y = -12.5.
                     if (transform.position.x <= 2.5)

@@ -25,7 +25,7 @@ public class GUIController : MonoBehaviour {
     /// <summary>
     /// Seconds that must pass before the results panel may appear.
     /// </summary>
-    private float temp = 10f;                   //delay before the results can show
+    private float resultsDelay = 10f;           //delay before the results can show
     
     private float timeCombo;                    //time's before combo resets
     private int comboNum;                       //combo incrementor
@@ -172,9 +172,9 @@ public class GUIController : MonoBehaviour {
             timeElapsed.text = "Time elapsed: " + Mathf.Round(timeScore);
         }
 
-        // Results appear only after temp has counted down from 10 and the remaining enemy sum
-        // reaches 0.
-        if (GameManager.enemiesLeft == -g_mgr.totaleSpawned  && temp <= 0)
+        // Results appear only after resultsDelay has counted down from 10 and the remaining enemy
+        // sum reaches 0.
+        if (GameManager.enemiesLeft == -g_mgr.totaleSpawned  && resultsDelay <= 0)
         {
             //show time, high hit amd high combo when they are trigergered
             timeElapsed.enabled = true;
@@ -191,9 +191,9 @@ public class GUIController : MonoBehaviour {
             highCombo.enabled = false;
             highHit.enabled = false;
             //count down the delay before the results can show
-            temp -= Time.deltaTime;
+            resultsDelay -= Time.deltaTime;
             // This return is at the end of the method and changes nothing.
-            if (temp <= 0)
+            if (resultsDelay <= 0)
             {
                 return;
             }

@@ -225,31 +225,31 @@ public class GameManager : MonoBehaviour
         
         // Crystal speed of 2.5 units per second. At 60 frames per second that is about 0.042 units
         // per frame, so a crystal travels 12.5 units in 5 seconds.
-        float temp = 2.5f * Time.deltaTime;
+        float crystalStep = 2.5f * Time.deltaTime;
         #region crystal movement
         //level stuff update
         if (currLevel == Levels.Level1 || currLevel == Levels.Level4 || currLevel == Levels.Level5)
         {
             // Crystal targets are x = -2 or 2 (left or right side) and y = 0, 12.5 or -12.5
             // (middle, top or bottom lane), all at z = -1.
-            crystal1.transform.position = Vector3.MoveTowards(crystal1.transform.position, new Vector3(-2, 0, -1), temp);
-            crystal2.transform.position = Vector3.MoveTowards(crystal2.transform.position, new Vector3(2, 0, -1), temp);
-            crystal3.transform.position = Vector3.MoveTowards(crystal3.transform.position, new Vector3(-2, 12.5f, -1), temp);
-            crystal4.transform.position = Vector3.MoveTowards(crystal4.transform.position, new Vector3(2, 12.5f, -1), temp);
-            crystal5.transform.position = Vector3.MoveTowards(crystal5.transform.position, new Vector3(-2, -12.5f, -1), temp);
-            crystal6.transform.position = Vector3.MoveTowards(crystal6.transform.position, new Vector3(2, -12.5f, -1), temp);
+            crystal1.transform.position = Vector3.MoveTowards(crystal1.transform.position, new Vector3(-2, 0, -1), crystalStep);
+            crystal2.transform.position = Vector3.MoveTowards(crystal2.transform.position, new Vector3(2, 0, -1), crystalStep);
+            crystal3.transform.position = Vector3.MoveTowards(crystal3.transform.position, new Vector3(-2, 12.5f, -1), crystalStep);
+            crystal4.transform.position = Vector3.MoveTowards(crystal4.transform.position, new Vector3(2, 12.5f, -1), crystalStep);
+            crystal5.transform.position = Vector3.MoveTowards(crystal5.transform.position, new Vector3(-2, -12.5f, -1), crystalStep);
+            crystal6.transform.position = Vector3.MoveTowards(crystal6.transform.position, new Vector3(2, -12.5f, -1), crystalStep);
         }
         if (currLevel == Levels.Level2 || currLevel == Levels.Level3)
         {
-            crystal1.transform.position = Vector3.MoveTowards(crystal1.transform.position, new Vector3(-2, 0, -1), temp);
-            crystal2.transform.position = Vector3.MoveTowards(crystal2.transform.position, new Vector3(2, 0, -1), temp);
+            crystal1.transform.position = Vector3.MoveTowards(crystal1.transform.position, new Vector3(-2, 0, -1), crystalStep);
+            crystal2.transform.position = Vector3.MoveTowards(crystal2.transform.position, new Vector3(2, 0, -1), crystalStep);
         }
         // Level 3 also matches the two-crystal block above, so crystals 1 and 2 move there too;
         // this block adds crystals 3 and 4.
         if (currLevel == Levels.Level3)
         {
-            crystal3.transform.position = Vector3.MoveTowards(crystal3.transform.position, new Vector3(-2, 12.5f, -1), temp);
-            crystal4.transform.position = Vector3.MoveTowards(crystal4.transform.position, new Vector3(2, 12.5f, -1), temp);
+            crystal3.transform.position = Vector3.MoveTowards(crystal3.transform.position, new Vector3(-2, 12.5f, -1), crystalStep);
+            crystal4.transform.position = Vector3.MoveTowards(crystal4.transform.position, new Vector3(2, 12.5f, -1), crystalStep);
         }
         #endregion
         // The opening wave is spawned once per start signal. Clearing the static flag afterwards

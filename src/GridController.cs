@@ -22,11 +22,11 @@ public class GridController : MonoBehaviour {
             {
                 // Cells sit 9.8 apart in x and 12.5 apart in y, so row 0 is the top lane; cell
                 // [1,1] lands at (0, -0.03).
-                GameObject z = Instantiate(grid1, new Vector3(-9.8f + j * 9.8f, 12.47f - i * 12.5f), Quaternion.identity);
-                z.name = "Grid_" + j + "_" + i;
+                GameObject grid = Instantiate(grid1, new Vector3(-9.8f + j * 9.8f, 12.47f - i * 12.5f), Quaternion.identity);
+                grid.name = "Grid_" + j + "_" + i;
                 // Indexed [column, row], which is the order PlayerController reads it as [xBox,
                 // yBox].
-                grids[j, i] = z;
+                grids[j, i] = grid;
             }
         }
     }

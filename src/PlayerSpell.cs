@@ -42,7 +42,7 @@ public class PlayerSpell : MonoBehaviour
     SpriteRenderer clockRdrTop;
     SpriteRenderer clockRdrMid;
     SpriteRenderer clockRdrBot;
-    float clockColorere;
+    float clockColorValue;
     float clockOpacity;
     // Use this for initialization
     private void Awake()
@@ -63,7 +63,7 @@ public class PlayerSpell : MonoBehaviour
         clockFXMid.SetActive(false);
         clockFXBot.SetActive(false);
 
-        clockColorere = 0.5f;
+        clockColorValue = 0.5f;
         clockOpacity = 0.2f;
 
     }
@@ -193,17 +193,17 @@ public class PlayerSpell : MonoBehaviour
         {
             case 0:
                 topBox.size = newSize;
-                clockRdrTop.color = new Color(0f, clockColorere, 0f, clockOpacity);
+                clockRdrTop.color = new Color(0f, clockColorValue, 0f, clockOpacity);
                 clockFXTop.SetActive(true);
                 break;
             case 1:
                 midBox.size = newSize;
-                clockRdrMid.color = new Color(0f, clockColorere, 0f, clockOpacity);
+                clockRdrMid.color = new Color(0f, clockColorValue, 0f, clockOpacity);
                 clockFXMid.SetActive(true);
                 break;
             case 2:
                 botBox.size = newSize;
-                clockRdrBot.color = new Color(0f, clockColorere, 0f, clockOpacity);
+                clockRdrBot.color = new Color(0f, clockColorValue, 0f, clockOpacity);
                 clockFXBot.SetActive(true);
                 break;
             default:
@@ -225,25 +225,25 @@ public class PlayerSpell : MonoBehaviour
             case 0:
                 midBox.size = newSize;
                 botBox.size = newSize;
-                clockRdrMid.color = new Color(clockColorere, clockColorere, 0f, clockOpacity);
+                clockRdrMid.color = new Color(clockColorValue, clockColorValue, 0f, clockOpacity);
                 clockFXMid.SetActive(true);
-                clockRdrBot.color = new Color(clockColorere, clockColorere, 0f, clockOpacity);
+                clockRdrBot.color = new Color(clockColorValue, clockColorValue, 0f, clockOpacity);
                 clockFXBot.SetActive(true);
                 break;
             case 1:
                 topBox.size = newSize;
                 botBox.size = newSize;
-                clockRdrTop.color = new Color(clockColorere, clockColorere, 0f, clockOpacity);
+                clockRdrTop.color = new Color(clockColorValue, clockColorValue, 0f, clockOpacity);
                 clockFXTop.SetActive(true);
-                clockRdrBot.color = new Color(clockColorere, clockColorere, 0f, clockOpacity);
+                clockRdrBot.color = new Color(clockColorValue, clockColorValue, 0f, clockOpacity);
                 clockFXBot.SetActive(true);
                 break;
             case 2:
                 topBox.size = newSize;
                 midBox.size = newSize;
-                clockRdrTop.color = new Color(clockColorere, clockColorere, 0f, clockOpacity);
+                clockRdrTop.color = new Color(clockColorValue, clockColorValue, 0f, clockOpacity);
                 clockFXTop.SetActive(true);
-                clockRdrMid.color = new Color(clockColorere, clockColorere, 0f, clockOpacity);
+                clockRdrMid.color = new Color(clockColorValue, clockColorValue, 0f, clockOpacity);
                 clockFXMid.SetActive(true);
                 break;
             default:
@@ -261,11 +261,11 @@ public class PlayerSpell : MonoBehaviour
         topBox.size = newSize;
         midBox.size = newSize;
         botBox.size = newSize;
-        clockRdrTop.color = new Color(clockColorere, 0f, 0f, clockOpacity);
+        clockRdrTop.color = new Color(clockColorValue, 0f, 0f, clockOpacity);
         clockFXTop.SetActive(true);
-        clockRdrMid.color = new Color(clockColorere, 0f, 0f, clockOpacity);
+        clockRdrMid.color = new Color(clockColorValue, 0f, 0f, clockOpacity);
         clockFXMid.SetActive(true);
-        clockRdrBot.color = new Color(clockColorere, 0f, 0f, clockOpacity);
+        clockRdrBot.color = new Color(clockColorValue, 0f, 0f, clockOpacity);
         clockFXBot.SetActive(true);
     }
 

@@ -61,12 +61,12 @@ public class TutorialEnemies : Character
         {
             move = speed * Time.deltaTime;
             isAttack = false;
-            Vector3 movement1 = GameManager.instance.crystal1.transform.position;
-            Vector3 movement2 = GameManager.instance.crystal2.transform.position;
+            Vector3 firstPos = GameManager.instance.crystal1.transform.position;
+            Vector3 secondPos = GameManager.instance.crystal2.transform.position;
             if (!leftOrRight)
             {
                 sp.flipX = true;
-                Vector3 target = movement1 - transform.position;
+                Vector3 target = firstPos - transform.position;
                 // The left approach is halved, so left enemies move at half the speed of right
                 // ones.
                 transform.Translate((target.normalized * move) / 2f);
@@ -81,7 +81,7 @@ public class TutorialEnemies : Character
             }
             if (leftOrRight)
             {
-                Vector3 target = movement2 - transform.position;
+                Vector3 target = secondPos - transform.position;
                 transform.Translate((target.normalized * move));
                 // Right enemies stop at x = 2.5, mirroring the left side.
                 if (transform.position.x <= 2.5f)

@@ -60,16 +60,16 @@ public class TutorialFly : Character
             move = speed * Time.deltaTime;
             isAttack = false;
             // Crystals 3 and 4 are the sky targets, 5 and 6 the underground ones.
-            Vector3 movement1 = GameManager.instance.crystal3.transform.position;
-            Vector3 movement2 = GameManager.instance.crystal4.transform.position;
-            Vector3 movement3 = GameManager.instance.crystal5.transform.position;
-            Vector3 movement4 = GameManager.instance.crystal6.transform.position;
+            Vector3 skyLeftPos = GameManager.instance.crystal3.transform.position;
+            Vector3 skyRightPos = GameManager.instance.crystal4.transform.position;
+            Vector3 ugLeftPos = GameManager.instance.crystal5.transform.position;
+            Vector3 ugRightPos = GameManager.instance.crystal6.transform.position;
             if (!leftOrRight)
             {
                 sp.flipX = true;
                 if (!skyOrUG)
                 {
-                    Vector3 target = movement1 - transform.position;
+                    Vector3 target = skyLeftPos - transform.position;
                     transform.Translate((target.normalized * move));
                     // Sky enemies stop at x = -2.5 and y = 12.5; underground ones at y = -12.5.
                     if (transform.position.x >= -2.5f)
@@ -81,7 +81,7 @@ public class TutorialFly : Character
                 }
                 if (skyOrUG)
                 {
-                    Vector3 target = movement3 - transform.position;
+                    Vector3 target = ugLeftPos - transform.position;
                     transform.Translate((target.normalized * move));
                     if (transform.position.x >= -2.5f)
                     {
@@ -95,7 +95,7 @@ public class TutorialFly : Character
             {
                 if (!skyOrUG)
                 {
-                    Vector3 target = movement2 - transform.position;
+                    Vector3 target = skyRightPos - transform.position;
                     transform.Translate((target.normalized * move));
                     if (transform.position.x <= 2.5f)
                     {
@@ -106,7 +106,7 @@ public class TutorialFly : Character
                 }
                 if (skyOrUG)
                 {
-                    Vector3 target = movement4 - transform.position;
+                    Vector3 target = ugRightPos - transform.position;
                     transform.Translate((target.normalized * move));
                     if (transform.position.x <= 2.5f)
                     {
