@@ -141,8 +141,8 @@ public class BossManager : MonoBehaviour {
 		if (stage == 2 && eggSpawned == 0){
 			// Integer Random.Range excludes the max, so stage 2 picks spawnPos 0 or 1.
 			rand = Random.Range (0,2);
-			birdEgg = Instantiate (egg, spawnPos[rand].transform.position + new Vector3 (0f, 0f, 0f), Quaternion.Euler(new Vector3 (0f, 0f, 90f)));
-			birdie = Instantiate (birdHead, birdEgg.transform.position, Quaternion.Euler(new Vector3 (0f, 0f, 0f)));
+			birdEgg = Instantiate (egg, spawnPos[rand].transform.position, Quaternion.Euler(new Vector3 (0f, 0f, 90f)));
+			birdie = Instantiate (birdHead, birdEgg.transform.position, Quaternion.identity);
 			portalAsh = Instantiate (ashPortal, birdEgg.transform.position, Quaternion.identity);
 			eggSpawned++;
 		}
@@ -156,8 +156,8 @@ public class BossManager : MonoBehaviour {
 		if (stage == 4 && eggSpawned <= 6){
 			// Picks spawnPos 3, 4 or 5; spawnPos needs at least 6 entries.
 			rand = Random.Range (3,6);
-			birdEgg = Instantiate (egg, spawnPos[rand].transform.position + new Vector3 (0f, 0f, 0f), Quaternion.Euler(new Vector3 (0f, 0f, 90f)));
-			birdie = Instantiate (birdHead, birdEgg.transform.position, Quaternion.Euler(new Vector3 (0f, 0f, 0f)));
+			birdEgg = Instantiate (egg, spawnPos[rand].transform.position, Quaternion.Euler(new Vector3 (0f, 0f, 90f)));
+			birdie = Instantiate (birdHead, birdEgg.transform.position, Quaternion.identity);
 			portalAsh = Instantiate (ashPortal, birdEgg.transform.position, Quaternion.identity);
 			eggSpawned++;
 		}
@@ -167,8 +167,8 @@ public class BossManager : MonoBehaviour {
 		// Entered at 11 after the stage 5 handover; one spawn takes it to 12.
 		if (stage == 6 && eggSpawned <= 11){
 			rand = Random.Range (0,6);
-			birdEgg = Instantiate (egg, spawnPos[rand].transform.position + new Vector3 (0f, 0f, 0f), Quaternion.Euler(new Vector3 (0f, 0f, 90f)));
-			birdie = Instantiate (birdHead, birdEgg.transform.position, Quaternion.Euler(new Vector3 (0f, 0f, 0f)));
+			birdEgg = Instantiate (egg, spawnPos[rand].transform.position, Quaternion.Euler(new Vector3 (0f, 0f, 90f)));
+			birdie = Instantiate (birdHead, birdEgg.transform.position, Quaternion.identity);
 			portalAsh = Instantiate (ashPortal, birdEgg.transform.position, Quaternion.identity);
 			eggSpawned++;
 		}
@@ -183,8 +183,8 @@ public class BossManager : MonoBehaviour {
 			Destroy (birdEgg);
 			Destroy (portalAsh);
 			rand = Random.Range (0,2);
-			birdEgg = Instantiate (egg, spawnPos[rand].transform.position + new Vector3 (0f, 0f, 0f), Quaternion.Euler(new Vector3 (0f, 0f, 90f)));
-			birdie = Instantiate (birdHead, birdEgg.transform.position, Quaternion.Euler(new Vector3 (0f, 0f, 0f)));
+			birdEgg = Instantiate (egg, spawnPos[rand].transform.position, Quaternion.Euler(new Vector3 (0f, 0f, 90f)));
+			birdie = Instantiate (birdHead, birdEgg.transform.position, Quaternion.identity);
 			portalAsh = Instantiate (ashPortal, birdEgg.transform.position, Quaternion.identity);
 			eggSpawned++;
 		}
@@ -195,8 +195,8 @@ public class BossManager : MonoBehaviour {
 			Destroy (birdEgg);
 			Destroy (portalAsh);
 			rand = Random.Range (3,6);
-			birdEgg = Instantiate (egg, spawnPos[rand].transform.position + new Vector3 (0f, 0f, 0f), Quaternion.Euler(new Vector3 (0f, 0f, 90f)));
-			birdie = Instantiate (birdHead, birdEgg.transform.position, Quaternion.Euler(new Vector3 (0f, 0f, 0f)));
+			birdEgg = Instantiate (egg, spawnPos[rand].transform.position, Quaternion.Euler(new Vector3 (0f, 0f, 90f)));
+			birdie = Instantiate (birdHead, birdEgg.transform.position, Quaternion.identity);
 			portalAsh = Instantiate (ashPortal, birdEgg.transform.position, Quaternion.identity);
 			eggSpawned++;
 		}
@@ -206,8 +206,8 @@ public class BossManager : MonoBehaviour {
 			Destroy (birdEgg);
 			Destroy (portalAsh);
 			rand = Random.Range (0,6);
-			birdEgg = Instantiate (egg, spawnPos[rand].transform.position + new Vector3 (0f, 0f, 0f), Quaternion.Euler(new Vector3 (0f, 0f, 90f)));
-			birdie = Instantiate (birdHead, birdEgg.transform.position, Quaternion.Euler(new Vector3 (0f, 0f, 0f)));
+			birdEgg = Instantiate (egg, spawnPos[rand].transform.position, Quaternion.Euler(new Vector3 (0f, 0f, 90f)));
+			birdie = Instantiate (birdHead, birdEgg.transform.position, Quaternion.identity);
 			portalAsh = Instantiate (ashPortal, birdEgg.transform.position, Quaternion.identity);
 			eggSpawned++;
 			Debug.Log (eggSpawned);

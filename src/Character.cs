@@ -4,9 +4,9 @@ public class Character : MonoBehaviour {
 
 	public int HP;
 	public int Shield;
-	const string isTop = "Air";
-	const string isCenter = "Ground";
-	const string isBottom = "Reverse";
+	const string topPlane = "Air";
+	const string centerPlane = "Ground";
+	const string bottomPlane = "Reverse";
 
 	/// <summary>
 	/// Static, so every Character shares the same facing flags.
@@ -33,11 +33,11 @@ public class Character : MonoBehaviour {
 	{
 		switch (yBox) {
 			case 0:
-				return isTop;
+				return topPlane;
 			case 1:
-				return isCenter;
+				return centerPlane;
 			case 2:
-				return isBottom;
+				return bottomPlane;
 		}
 		return null;
 	}
