@@ -445,9 +445,10 @@ public class AttackButtons : MonoBehaviour
             // ground enemy's own attack is stopped.
             destroyed = true;
             PlayerSpell.soulIncrease = true;
-            if (GetComponent<Enemy>() != null)
+            Enemy enemy = GetComponent<Enemy>();
+            if (enemy != null)
             {
-                GetComponent<Enemy>().isAttack = false;
+                enemy.isAttack = false;
             }
             // The boss aura is excluded from both animator calls, so only regular enemies get
             // these parameters set.

@@ -9,6 +9,8 @@ public class GroundAttack : MonoBehaviour {
     public PlayerController player;
     public float timer;
     public static bool ouch;
+    //this attacker's own enemy; a tutorial dummy has none
+    Enemy enemy;
 
     public AudioSource source;
     public AudioClip cryFX;
@@ -42,6 +44,7 @@ public class GroundAttack : MonoBehaviour {
         player = manager.GetComponent<GameManager>().player;
 
         source = GetComponent<AudioSource> ();
+        enemy = GetComponent<Enemy>();
         // Picked once per attacker, between minVol and maxVol.
         vol = Random.Range(minVol, maxVol);
 		
@@ -57,14 +60,13 @@ public class GroundAttack : MonoBehaviour {
         player.HP--;
         source.PlayOneShot (cryFX, vol);
         //restart the counter
-        GetComponent<Enemy>().isAttack = false;
+        enemy.isAttack = false;
     }
     
     public virtual void Text()
     { 
         tmpTimer.text = "INCOMING!";
         //if this enemy's attack is ready; a tutorial dummy has no Enemy and never attacks
-        Enemy enemy = GetComponent<Enemy>();
         if (enemy != null && enemy.isAttack == true){
             //if shield is up, just remove it.
             if (AbilityShield.isShieldUp == true){

@@ -5,6 +5,16 @@ using UnityEngine;
 /// underground.
 /// </summary>
 public class SkyUGAttack : GroundAttack {
+    //this attacker's own enemy; a tutorial flyer has none
+    FlyingEnemy enemy;
+
+    /// <summary>
+    /// Hides the base Start, as Update does below, to look up its own FlyingEnemy once.
+    /// </summary>
+    new void Start() {
+        base.Start();
+        enemy = GetComponent<FlyingEnemy>();
+    }
 
     //For MinusHealth
     public override void MinusHealth() {
@@ -13,7 +23,7 @@ public class SkyUGAttack : GroundAttack {
         player.HP--;
         source.PlayOneShot(cryFX, vol);
         //restart the counter
-        GetComponent<FlyingEnemy>().isAttack = false;
+        enemy.isAttack = false;
     }
 
     //For Text
@@ -21,7 +31,6 @@ public class SkyUGAttack : GroundAttack {
     {
         tmpTimer.text = "INCOMING!";
         //if this enemy's attack is ready; a tutorial flyer has no FlyingEnemy and never attacks
-        FlyingEnemy enemy = GetComponent<FlyingEnemy>();
         if (enemy != null && enemy.isAttack == true){
             //if shield is up, just remove it; it takes the pending hit, a second more on the counter.
             if (AbilityShield.isShieldUp == true){
